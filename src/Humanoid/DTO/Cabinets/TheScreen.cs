@@ -1,0 +1,7 @@
+namespace Humanoid.DTO
+{
+    public static class TheScreen
+    {
+        public static Screen Screen { get; set; } = new Screen();
+    }
+}
