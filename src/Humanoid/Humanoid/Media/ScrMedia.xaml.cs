@@ -1,12 +1,10 @@
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Humanoid.Engine;
 using Newtonsoft.Json;
 using System.Reflection;
 using System.IO;
 using System.Resources;
-using Humanoid.Media;
 using Humanoid.Language;
 
 namespace Humanoid.View

@@ -4,7 +4,6 @@ using Xamarin.Forms;
 using SkiaSharp;
 
 using Humanoid.Language;
-using Humanoid.Service;
 using Humanoid.Factory;
 using Humanoid.DTO;
 using Humanoid.View.Uc;
