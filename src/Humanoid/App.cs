@@ -27,8 +27,14 @@ namespace Humanoid
         {
             switch (type)
             {
+                case PageType.Catalog:
+                    return new View.ScrCatalog();
                 case PageType.ScreenLED:
                     return new View.ScrDisplay();
+                case PageType.Portfolio:
+                    return new View.ScrPortfolio();
+                case PageType.Contact:
+                    return new View.ScrContact();
             }
             return null;
         }
