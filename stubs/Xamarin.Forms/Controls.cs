@@ -183,10 +183,7 @@ namespace Xamarin.Forms
     {
         public ContentPropertyAttribute(string name)
         {
-            Name = name;
         }
-
-        public string Name { get; }
     }
 }
 
@@ -203,9 +200,6 @@ namespace Xamarin.Forms.Xaml
     {
         public XamlCompilationAttribute(XamlCompilationOptions options)
         {
-            Options = options;
         }
-
-        public XamlCompilationOptions Options { get; }
     }
 }

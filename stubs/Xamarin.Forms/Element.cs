@@ -40,7 +40,7 @@ namespace Xamarin.Forms
     }
 
     /// <summary>a list whose items take the owner as their parent</summary>
-    public class ElementList<T> : Collection<T> where T : Element
+    internal class ElementList<T> : Collection<T> where T : Element
     {
         private readonly Element _owner;
 
@@ -148,7 +148,7 @@ namespace Xamarin.Forms
         public string Title { get; set; }
     }
 
-    public class TableSectionBase<T> : TableSectionBase, IEnumerable<T> where T : Element
+    public class TableSectionBase<T> : TableSectionBase where T : Element
     {
         private readonly ElementList<T> _items;
 
@@ -161,10 +161,6 @@ namespace Xamarin.Forms
         {
             _items.Add(item);
         }
-
-        public IEnumerator<T> GetEnumerator() => _items.GetEnumerator();
-
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
 
         public override IEnumerable<Element> LogicalChildren => _items;
     }
