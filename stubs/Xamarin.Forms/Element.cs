@@ -29,6 +29,12 @@ namespace Xamarin.Forms
             return null;
         }
 
+        /// <summary>the one child of an element that holds one, if it is set</summary>
+        protected static IEnumerable<Element> Only(Element child)
+        {
+            return child == null ? Enumerable.Empty<Element>() : new[] { child };
+        }
+
         internal T Adopt<T>(T child) where T : Element
         {
             if (child != null)
@@ -75,7 +81,7 @@ namespace Xamarin.Forms
 
         public View Content { get => _content; set => _content = Adopt(value); }
 
-        public override IEnumerable<Element> LogicalChildren => new Element[] { Content }.Where(e => e != null);
+        public override IEnumerable<Element> LogicalChildren => Only(Content);
     }
 
     public class ScrollView : ContentView
@@ -126,7 +132,7 @@ namespace Xamarin.Forms
 
         public View Content { get => _content; set => _content = Adopt(value); }
 
-        public override IEnumerable<Element> LogicalChildren => new Element[] { Content }.Where(e => e != null);
+        public override IEnumerable<Element> LogicalChildren => Only(Content);
     }
 
     public class TableView : View
@@ -191,6 +197,6 @@ namespace Xamarin.Forms
 
         public View View { get => _view; set => _view = Adopt(value); }
 
-        public override IEnumerable<Element> LogicalChildren => new Element[] { View }.Where(e => e != null);
+        public override IEnumerable<Element> LogicalChildren => Only(View);
     }
 }
