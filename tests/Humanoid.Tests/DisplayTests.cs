@@ -44,6 +44,19 @@ namespace Humanoid.Tests
         }
 
         [Fact]
+        public void LedScreen_AWallNarrowerThanOneCabinetHasNoCabinetAndStillGetsItsFiguresAndQuotation()
+        {
+            string[] page = Run(WallOfJ2.Append("set SldWidthUnit 0").ToArray());
+            string[] quotation = Run(WallOfJ2.Append("set SldWidthUnit 0").Append("tap BtnScreenQuotation").ToArray());
+
+            Assert.Equal("ScrDisplay", page[0]);
+            Assert.Contains("LblSize: 0 (W) x 3 (H) m", page);
+            Assert.Contains("LblCabinetTotal: 0 cabinets (0W x 6H)", page);
+            Assert.Equal("ScrQuotation", quotation[0]);
+            Assert.Contains(Group("LblTotalPrice: 10 500 €"), quotation);
+        }
+
+        [Fact]
         public void WidthAndHeight_TheModalSliderGivesTheNewValue()
         {
             string[] modal = Run("tap BtnScreenLED", "tap BtnWidth");

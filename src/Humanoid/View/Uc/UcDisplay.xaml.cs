@@ -236,27 +236,30 @@ namespace Humanoid.View.Uc
             }
 
             // centre icon
-            int image_width = Convert.ToInt32(k_height * 1800 / screen_height);
-            int image_height = Convert.ToInt32(k_width * 700 / screen_width);
+            if (cabinet_total > 0)
+            {
+                int image_width = Convert.ToInt32(k_height * 1800 / screen_height);
+                int image_height = Convert.ToInt32(k_width * 700 / screen_width);
 
-            float display_left_margin = Convert.ToSingle(k_height - image_width - 2);
-            int display_right_margin = 2;
+                float display_left_margin = Convert.ToSingle(k_height - image_width - 2);
+                int display_right_margin = 2;
 
-            System.Reflection.Assembly assembly = GetType().GetTypeInfo().Assembly;
+                System.Reflection.Assembly assembly = GetType().GetTypeInfo().Assembly;
 
-            string resourceID1 = "Humanoid.Media.man.png";
-            string resourceID2 = "Humanoid.Media.eiffel.jpg";
-            var stream1 = assembly.GetManifestResourceStream(resourceID1);
-            var stream2 = assembly.GetManifestResourceStream(resourceID2);
+                string resourceID1 = "Humanoid.Media.man.png";
+                string resourceID2 = "Humanoid.Media.eiffel.jpg";
+                var stream1 = assembly.GetManifestResourceStream(resourceID1);
+                var stream2 = assembly.GetManifestResourceStream(resourceID2);
 
-            SKBitmap source_image = SKBitmap.Decode(stream1);
+                SKBitmap source_image = SKBitmap.Decode(stream1);
 
-            // resize bitmap
-            var resized_image = new SKBitmap(new SKImageInfo(image_height, image_width));
+                // resize bitmap
+                var resized_image = new SKBitmap(new SKImageInfo(image_height, image_width));
 
-            SKBitmap.Resize(resized_image, source_image, SKBitmapResizeMethod.Box);
+                SKBitmap.Resize(resized_image, source_image, SKBitmapResizeMethod.Box);
 
-            theCanvas.DrawBitmap(resized_image, new SKRect(display_right_margin, display_left_margin, display_right_margin + image_height, (display_left_margin + image_width)), null);
+                theCanvas.DrawBitmap(resized_image, new SKRect(display_right_margin, display_left_margin, display_right_margin + image_height, (display_left_margin + image_width)), null);
+            }
 
             // (width meter) x (height meter)
             DTO.TheScreen.Screen.SizeInfos = string.Format("{0} ({1}) x {2} ({3}) m", Math.Round((screen_width / 1000), 2), i18n.Word("Width",i18n.LanguageType.First), Math.Round((screen_height / 1000), 2), i18n.Word("Height", i18n.LanguageType.First));
