@@ -111,8 +111,7 @@ namespace Humanoid.View.Uc
 
             // ratio
             double screen_ratio_k = Math.Round((screen_width_k / screen_height_k), 2);
-            Humanoid.Tools.Fraction fraction_ratio_k = new Humanoid.Tools.Fraction(screen_ratio_k);
-            string screen_ratio_k2 = fraction_ratio_k.ToString();
+            string screen_ratio_fraction = new Tools.Fraction(screen_ratio_k).ToString();
 
             // dimension réelle en mm
             double screen_width = screen_width_cabinet_count * cabinet_width;
@@ -135,11 +134,11 @@ namespace Humanoid.View.Uc
             double max_screen_height_cabinet_count = Math.Floor(max_display_height / screen_height_cabinet_count);
 
             // calcul du prix
-            double cabinet_price = Math.Round(((double)cabinet_total * (double)_cabinet.CabinetPrice) + (double)_cabinet.ScreenPrice, 2);
+            double screen_price = Math.Round((cabinet_total * _cabinet.CabinetPrice) + _cabinet.ScreenPrice, 2);
             double workforce_time = 20;
             double workforce_price = 5000;
 
-            double screen_price = cabinet_price + workforce_price;
+            double total_price = screen_price + workforce_price;
 
             // screen size (in cabinet count) that allow maximum size display
             double max_screen_width_cabinet_count_for_max_display = max_screen_width_cabinet_count;
@@ -204,8 +203,7 @@ namespace Humanoid.View.Uc
             double k_width = final_screen_width_cabinet_count_for_max_display * screen_width_cabinet_count;
 
             // fond
-            var theSurface = e.Surface;
-            var theCanvas = theSurface.Canvas;
+            var theCanvas = e.Surface.Canvas;
             theCanvas.Clear();
 
             var backgroundColor = new SKColor(0, 0, 0, 0);
@@ -218,7 +216,7 @@ namespace Humanoid.View.Uc
             for (int j = 0; j < screen_height_cabinet_count; j++)
             {
                 float y = Convert.ToSingle(margin_y + (j * (height + border)));
-                double pourcentage_h = Math.Round((Convert.ToDouble(j) / screen_height_cabinet_count), 2);
+                double pourcentage_h = Math.Round((j / screen_height_cabinet_count), 2);
                 var color = Tools.SkColorTools.Interpolate(color1, color2, pourcentage_h);
                 SKPaint paint_rect = new SKPaint()
                 {
@@ -238,11 +236,11 @@ namespace Humanoid.View.Uc
             // centre icon
             if (cabinet_total > 0)
             {
-                int image_width = Convert.ToInt32(k_height * 1800 / screen_height);
-                int image_height = Convert.ToInt32(k_width * 700 / screen_width);
+                int image_height = Convert.ToInt32(k_height * 1800 / screen_height);
+                int image_width = Convert.ToInt32(k_width * 700 / screen_width);
 
-                float display_left_margin = Convert.ToSingle(k_height - image_width - 2);
-                int display_right_margin = 2;
+                float display_top_margin = Convert.ToSingle(k_height - image_height - 2);
+                int display_left_margin = 2;
 
                 System.Reflection.Assembly assembly = GetType().GetTypeInfo().Assembly;
 
@@ -254,11 +252,11 @@ namespace Humanoid.View.Uc
                 SKBitmap source_image = SKBitmap.Decode(stream1);
 
                 // resize bitmap
-                var resized_image = new SKBitmap(new SKImageInfo(image_height, image_width));
+                var resized_image = new SKBitmap(new SKImageInfo(image_width, image_height));
 
                 SKBitmap.Resize(resized_image, source_image, SKBitmapResizeMethod.Box);
 
-                theCanvas.DrawBitmap(resized_image, new SKRect(display_right_margin, display_left_margin, display_right_margin + image_height, (display_left_margin + image_width)), null);
+                theCanvas.DrawBitmap(resized_image, new SKRect(display_left_margin, display_top_margin, display_left_margin + image_width, (display_top_margin + image_height)), null);
             }
 
             // (width meter) x (height meter)
@@ -274,7 +272,7 @@ namespace Humanoid.View.Uc
             DTO.TheScreen.Screen.DiagonalInfos = string.Format("{0}: {1}''", i18n.Word("Diagonal", i18n.LanguageType.First), screen_diagonal);
 
             // ratio
-            DTO.TheScreen.Screen.RatioInfos = string.Format("{0}: {1}e ({2})", i18n.Word("Ratio", i18n.LanguageType.First), screen_ratio_k2, screen_ratio_k );
+            DTO.TheScreen.Screen.RatioInfos = string.Format("{0}: {1}e ({2})", i18n.Word("Ratio", i18n.LanguageType.First), screen_ratio_fraction, screen_ratio_k );
 
             // poid
             DTO.TheScreen.Screen.WeightInfos = string.Format("{0}: {1} Kg", i18n.Word("Weight", i18n.LanguageType.First), screen_weight.ToString("N0"));
@@ -295,7 +293,7 @@ namespace Humanoid.View.Uc
             DTO.TheScreen.Screen.CabinetResolutionInfos = string.Format("{0} ({1}) x {2} ({3}) cm",Math.Round(cabinet_width / 10,2), i18n.Word("Width", i18n.LanguageType.First),Math.Round(cabinet_height / 10,2), i18n.Word("Height", i18n.LanguageType.First));
 
             // prix de l'écran
-            DTO.TheScreen.Screen.ScreenPriceInfos = string.Format("{0} €", cabinet_price.ToString("N0",_ci));
+            DTO.TheScreen.Screen.ScreenPriceInfos = string.Format("{0} €", screen_price.ToString("N0",_ci));
 
             // main d\'oeuvre (temps)
             DTO.TheScreen.Screen.WorkforceTimeInfos = string.Format("{0} {1}", workforce_time, i18n.Word("hours"));
@@ -304,7 +302,7 @@ namespace Humanoid.View.Uc
             DTO.TheScreen.Screen.WorkforcePriceInfos = string.Format("{0} €", workforce_price.ToString("N0", _ci));
 
             // prix total
-            DTO.TheScreen.Screen.TotalPriceInfos = string.Format("{0} €", screen_price.ToString("N0", _ci));
+            DTO.TheScreen.Screen.TotalPriceInfos = string.Format("{0} €", total_price.ToString("N0", _ci));
         }
     }
 }
