@@ -90,17 +90,17 @@ namespace Humanoid.View
             LblResolutionValue.Text = String.Format("{0} x {1} pixels", width, height);
         }
 
-        private void Get_Resolution(int size, double ratio, bool hz, out int o_width, out int o_height)
+        private void Get_Resolution(int size, double ratio, bool horizontal, out int o_width, out int o_height)
         {
-            if (hz)
+            if (horizontal)
             {
                 o_height = size;
-                o_width = Convert.ToInt32(Convert.ToDouble(size) * ratio);
+                o_width = Convert.ToInt32(size * ratio);
             }
             else
             {
                 o_width = size;
-                o_height = Convert.ToInt32(Convert.ToDouble(size) * ratio);
+                o_height = Convert.ToInt32(size * ratio);
             }            
         }
         

@@ -28,7 +28,7 @@ namespace Humanoid.View
         private void Language_Load()
         {
             TsScreenSummary.Title = i18n.Word("Summary of screen");
-            TsTypeDim.Title = i18n.Word("Estimated Budget");
+            TsEstimatedBudget.Title = i18n.Word("Estimated Budget");
             LblScreen.Text = i18n.Word("Screen price");
             LblWorkforce.Text = i18n.Word("Workforce price");
             LblTotal.Text = i18n.Word("Total price");
