@@ -124,6 +124,15 @@ namespace Xamarin.Forms
         {
             OnAppearing();
         }
+
+        protected virtual void OnDisappearing()
+        {
+        }
+
+        internal void SendDisappearing()
+        {
+            OnDisappearing();
+        }
     }
 
     public class ContentPage : Page

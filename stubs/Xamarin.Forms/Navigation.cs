@@ -22,7 +22,7 @@ namespace Xamarin.Forms
         Task<Page> PopModalAsync(bool animated);
     }
 
-    /// <summary>the stacks that every page shares; the page that comes on top appears</summary>
+    /// <summary>the stacks that every page shares; the page that comes on top appears, the page popped disappears</summary>
     internal class Navigator : INavigation
     {
         public static readonly Navigator Shared = new Navigator();
@@ -66,6 +66,7 @@ namespace Xamarin.Forms
         {
             Page page = pages[pages.Count - 1];
             pages.RemoveAt(pages.Count - 1);
+            page.SendDisappearing();
             (_modal.Count > 0 ? _modal[_modal.Count - 1] : _stack[_stack.Count - 1]).SendAppearing();
             return page;
         }

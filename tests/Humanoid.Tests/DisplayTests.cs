@@ -61,6 +61,7 @@ namespace Humanoid.Tests
         {
             string[] modal = Run("tap BtnScreenLED", "tap BtnWidth");
             string[] page = Run("tap BtnScreenLED", "tap BtnWidth", "set SldUnit 6", "set SldSubUnit 50", "tap BtnClose", "tap BtnHeight", "set SldUnit 1", "tap BtnClose");
+            string[] backKey = Run("tap BtnScreenLED", "tap BtnWidth", "set SldUnit 6", "back");
 
             Assert.Equal(new[] { "ModalSlider", "LblTitle: Select width", "LblOldValue: Old value : 07,95 meters", "LblValue: New value : 07,95 meters" }, modal[..4]);
             Assert.Equal("ScrDisplay", page[0]);
@@ -69,6 +70,7 @@ namespace Humanoid.Tests
             Assert.Contains("BtnHeight: 01,55", page);
             Assert.Contains("SldHeightUnit: 1", page);
             Assert.Contains("LblSize: 6.08 (W) x 1.37 (H) m", page);
+            Assert.Contains("BtnWidth: 06,95", backKey);
         }
 
         [Fact]

@@ -81,6 +81,11 @@ namespace Humanoid.View.Modal
             BtnClose.Text = Language.i18n.Word("Submit");
         }
 
+        protected override void OnDisappearing()
+        {
+            is_open = false;
+        }
+
         public async Task Close()
         {
             while (is_open)
