@@ -37,8 +37,9 @@ namespace Humanoid.View
             CmbQuality.SelectedIndexChanged += Combo_SelectedIndexChanged;
             BtnClose.Clicked += async (Sender, Args) => await Navigation.PopModalAsync(true);
 
-            Stream stream_screen = this.GetType().GetTypeInfo().Assembly.GetManifestResourceStream("Humanoid.Media.eiffel.jpg");
-            ImgOverview.Source = ImageSource.FromStream(() => { return stream_screen; });
+            ImgOverview.Source = ImageSource.FromStream(() => {
+                Stream stream_screen = this.GetType().GetTypeInfo().Assembly.GetManifestResourceStream("Humanoid.Media.eiffel.jpg");
+                return stream_screen; });
 
 
         }
