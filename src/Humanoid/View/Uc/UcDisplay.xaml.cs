@@ -218,7 +218,7 @@ namespace Humanoid.View.Uc
                 float y = Convert.ToSingle(margin_y + (j * (height + border)));
                 double pourcentage_h = Math.Round((j / screen_height_cabinet_count), 2);
                 var color = Tools.SkColorTools.Interpolate(color1, color2, pourcentage_h);
-                SKPaint paint_rect = new SKPaint()
+                using SKPaint paint_rect = new SKPaint()
                 {
                     Style = SKPaintStyle.Fill,
                     Color = color,
@@ -246,13 +246,13 @@ namespace Humanoid.View.Uc
 
                 string resourceID1 = "Humanoid.Media.man.png";
                 string resourceID2 = "Humanoid.Media.eiffel.jpg";
-                var stream1 = assembly.GetManifestResourceStream(resourceID1);
-                var stream2 = assembly.GetManifestResourceStream(resourceID2);
+                using var stream1 = assembly.GetManifestResourceStream(resourceID1);
+                using var stream2 = assembly.GetManifestResourceStream(resourceID2);
 
-                SKBitmap source_image = SKBitmap.Decode(stream1);
+                using SKBitmap source_image = SKBitmap.Decode(stream1);
 
                 // resize bitmap
-                var resized_image = new SKBitmap(new SKImageInfo(image_width, image_height));
+                using var resized_image = new SKBitmap(new SKImageInfo(image_width, image_height));
 
                 SKBitmap.Resize(resized_image, source_image, SKBitmapResizeMethod.Box);
 
